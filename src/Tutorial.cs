@@ -1,0 +1,10 @@
+using UnityEngine.Advertisements;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Has no members, so attaching it adds no behaviour.
+/// </summary>
+public class Tutorial : MonoBehaviour
+{
+}

@@ -52,7 +52,7 @@ public class StuffSlot : MonoBehaviour
             // slot never shown as unlocked does nothing when pressed.
             itemName = item.name;
             namex.text = "Name: " + item.name;
-            popularity.text = "Popularity of shop: +" + lvlItemu.ToString() + "%";
+            popularity.text = "Popularity of shop: +" + item.popularity.ToString() + "%";
             buy.text = "Price: " + cenaItemu.ToString() + " $";
             pozadieSlotu.color = new Color32(255, 255, 255, 255);
             icon.sprite = item.icon;
@@ -93,7 +93,7 @@ public class StuffSlot : MonoBehaviour
                     Popularity.instance.AReklamaObj.SetActive(true);
                     Popularity.instance.AddPopularity(item.popularity);
                     Money.instance.substractCoins(item.buy);
-                    UItext = itemName + "was bought";
+                    UItext = itemName + " was bought";
                     Zvuk.instance.PrehrajPokladnu();
                     StartCoroutine(CakajZ(UItext));
                 }
@@ -105,7 +105,7 @@ public class StuffSlot : MonoBehaviour
             }
             else
             {
-                UItext = itemName + "is already bought";
+                UItext = itemName + " is already bought";
                 StartCoroutine(Cakaj(UItext));
             }
         }
@@ -124,7 +124,7 @@ public class StuffSlot : MonoBehaviour
                     Popularity.instance.DrziakNahryObj.SetActive(true);
                     Popularity.instance.AddPopularity(item.popularity);
                     Money.instance.substractCoins(item.buy);
-                    UItext = itemName + "was bought";
+                    UItext = itemName + " was bought";
                     Zvuk.instance.PrehrajPokladnu();
                     StartCoroutine(CakajZ(UItext));
                 }
@@ -136,7 +136,7 @@ public class StuffSlot : MonoBehaviour
             }
             else
             {
-                UItext = itemName + "is already bought";
+                UItext = itemName + " is already bought";
                 StartCoroutine(Cakaj(UItext));
             }
         }
@@ -155,7 +155,7 @@ public class StuffSlot : MonoBehaviour
                     Popularity.instance.policaObj.SetActive(true);
                     Popularity.instance.AddPopularity(item.popularity);
                     Money.instance.substractCoins(item.buy);
-                    UItext = itemName + "was bought";
+                    UItext = itemName + " was bought";
                     Zvuk.instance.PrehrajPokladnu();
                     StartCoroutine(CakajZ(UItext));
                 }
@@ -167,7 +167,7 @@ public class StuffSlot : MonoBehaviour
             }
             else
             {
-                UItext = itemName + "is already bought";
+                UItext = itemName + " is already bought";
                 StartCoroutine(Cakaj(UItext));
             }
         }
@@ -186,7 +186,7 @@ public class StuffSlot : MonoBehaviour
                     Popularity.instance.TVObj.SetActive(true);
                     Popularity.instance.AddPopularity(item.popularity);
                     Money.instance.substractCoins(item.buy);
-                    UItext = itemName + "was bought";
+                    UItext = itemName + " was bought";
                     Zvuk.instance.PrehrajPokladnu();
                     StartCoroutine(CakajZ(UItext));
                 }
@@ -198,7 +198,7 @@ public class StuffSlot : MonoBehaviour
             }
             else
             {
-                UItext = itemName + "is already bought";
+                UItext = itemName + " is already bought";
                 StartCoroutine(Cakaj(UItext));
             }
         }

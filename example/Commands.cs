@@ -12,8 +12,8 @@ public static class Commands
 {
     public static void Run(string line)
     {
-        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0 || words[0].StartsWith("#")) return;
+        var words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
         string rest = string.Join(" ", words.Skip(1));
         switch (words[0])
         {

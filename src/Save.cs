@@ -111,6 +111,7 @@ public class Save : MonoBehaviour
         // DeleteAll removes any key not written again below, such as Inv entries past the current
         // inventory count.
         PlayerPrefs.DeleteAll();
+        drziak = polica = reklama = tv = shadows = music = sound = 0;
         PlayerPrefs.SetInt("Reklamy", AdsController.instance.reklamyDen);
         PlayerPrefs.SetFloat("Version", version);
         PlayerPrefs.SetInt("bills", BillsController.instance.bills);

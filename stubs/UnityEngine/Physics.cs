@@ -18,7 +18,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
         public Collider collider;
     }
 
@@ -56,7 +55,7 @@ namespace UnityEngine
                     Slab(o.z, d.z, c.z - h.z, c.z + h.z, ref near, ref far))
                 {
                     maxDistance = near;
-                    hitInfo = new RaycastHit { point = o + d * near, distance = near, collider = box };
+                    hitInfo = new RaycastHit { point = o + d * near, collider = box };
                     found = true;
                 }
             }

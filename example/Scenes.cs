@@ -209,7 +209,13 @@ public static class Scenes
         }
         Add<SetTable>("SetTable").stoly = tables;
 
-        // The shop list and the furniture list, before XP and StartLoadData refresh them
+        // XP starts before the shop lists it refreshes, as Unity may order them
+        var xp = Add<XP>("XP");
+        xp.XpSlider = Add<Slider>("XP slider", ui);
+        xp.levelText = Txt("Level", ui);
+        xp.XpText = Txt("XP text", ui);
+
+        // The shop list and the furniture list
         var red = Txt("Red text", ui);
         var green = Txt("Green text", ui);
         var shop = Obj("Shop", ui);
@@ -250,10 +256,6 @@ public static class Scenes
         }
         furniture.AddComponent<UpdateStuffUI>().itemsParent = furniture.transform;
 
-        var xp = Add<XP>("XP");
-        xp.XpSlider = Add<Slider>("XP slider", ui);
-        xp.levelText = Txt("Level", ui);
-        xp.XpText = Txt("XP text", ui);
         Add<StartLoadData>("StartLoadData");
 
         // Buying starts after the load, so its inventory count shows the loaded goods

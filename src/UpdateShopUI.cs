@@ -9,6 +9,8 @@ public class UpdateShopUI : MonoBehaviour
 
     void Awake()
     {
+        // Ziskanie slotov z UI uz v Awake, lebo XP a StartLoadData volaju UpdateUI vo svojom Start
+        slots = itemsParent.GetComponentsInChildren<ShopSlot>();
         if (instance != null)
         {
             Debug.LogWarning("More than one instance of UpdateShopUI found!");
@@ -27,8 +29,6 @@ public class UpdateShopUI : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-        // Ziskanie slotov z UI a vypis na display
-        slots = itemsParent.GetComponentsInChildren<ShopSlot>();
     
         UpdateUI();
 	}

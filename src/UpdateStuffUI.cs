@@ -13,6 +13,8 @@ public class UpdateStuffUI : MonoBehaviour
 
     void Awake()
     {
+        // Slots are collected in Awake, before any Start, because XP and StartLoadData call UpdateUI from theirs.
+        slots = itemsParent.GetComponentsInChildren<StuffSlot>();
         if (instance != null)
         {
             Debug.LogWarning("More than one instance of UpdateShopUI found!");
@@ -28,8 +30,6 @@ public class UpdateStuffUI : MonoBehaviour
 
     void Start()
     {
-        // Slots are collected once here, so UpdateUI throws if it is called before this Start.
-        slots = itemsParent.GetComponentsInChildren<StuffSlot>();
         UpdateUI();
     }
 

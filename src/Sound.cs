@@ -21,7 +21,7 @@ public class Sound : MonoBehaviour {
             i = Random.Range(0, clips.Length);
             audio.clip = clips[i];
             audio.Play();
-            Debug.Log(clips[i].name.ToString());
+            Debug.Log(clips[i].name);
             yield return new WaitForSeconds(audio.clip.length);
 
            

@@ -43,7 +43,7 @@ public class XP : MonoBehaviour
     {
         levelText.text = level.ToString();
         XpText.text = "XP: " + xp.ToString() + "/" + (level + 1);
-        sliderValue = Mathf.Round((float)xp) / (level + 1);
+        sliderValue = Mathf.Round(xp) / (level + 1);
         XpSlider.value = sliderValue;
         // Both shops are refreshed so that stock unlocked by the level change becomes visible.
         UpdateStuffUI.instance.UpdateUI();

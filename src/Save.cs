@@ -186,9 +186,9 @@ public class Save : MonoBehaviour
         // that array moves saved goods onto other tables.
         for (int i = 0; i < SetTable.stolyx.Length; i++)
         {
-            Interakcia setTable = SetTable.stolyx[i].GetComponent<Interakcia>();
+            Interakcia stol = SetTable.stolyx[i].GetComponent<Interakcia>();
 
-            if (setTable.pozicia1 == null)
+            if (stol.pozicia1 == null)
             {
                 // A null string is written for an empty position, and on load an empty read means
                 // no item.
@@ -198,11 +198,11 @@ public class Save : MonoBehaviour
 
             else
             {
-                PlayerPrefs.SetString("Pozicia1|" + i, setTable.pozicia1.name);
-                PlayerPrefs.SetInt("Cena1|" + i, setTable.price1);
+                PlayerPrefs.SetString("Pozicia1|" + i, stol.pozicia1.name);
+                PlayerPrefs.SetInt("Cena1|" + i, stol.price1);
             }
 
-            if (setTable.pozicia2 == null)
+            if (stol.pozicia2 == null)
             {
                 PlayerPrefs.SetString("Pozicia2|" + i, null);
                 PlayerPrefs.SetInt("Cena2|" + i, 0);
@@ -210,8 +210,8 @@ public class Save : MonoBehaviour
 
             else
             {
-                PlayerPrefs.SetString("Pozicia2|" + i, setTable.pozicia2.name);
-                PlayerPrefs.SetInt("Cena2|" + i, setTable.price2);
+                PlayerPrefs.SetString("Pozicia2|" + i, stol.pozicia2.name);
+                PlayerPrefs.SetInt("Cena2|" + i, stol.price2);
             }
         }
 
@@ -257,35 +257,35 @@ public class Save : MonoBehaviour
         for (int i = 0; i < PlayerPrefs.GetInt("StolyLenght"); i++)
         {
             // StolyLenght must not exceed SetTable.stolyx.Length, or the indexer throws.
-            Interakcia setTable = SetTable.stolyx[i].GetComponent<Interakcia>();
+            Interakcia stol = SetTable.stolyx[i].GetComponent<Interakcia>();
             if (PlayerPrefs.GetString("Pozicia1|" + i) == string.Empty)
             {
-                setTable.pozicia1 = null;
-                setTable.price1 = 0;
+                stol.pozicia1 = null;
+                stol.price1 = 0;
             }
 
             else
             {
                 string jedna = PlayerPrefs.GetString("Pozicia1|" + i);
-                setTable.pozicia1 = FindItem(jedna);
-                setTable.price1 = PlayerPrefs.GetInt("Cena1|" + i);
+                stol.pozicia1 = FindItem(jedna);
+                stol.price1 = PlayerPrefs.GetInt("Cena1|" + i);
                 // The onTable flags are set only for filled positions; empty ones keep their
                 // current value.
-                setTable.onTable1 = 1;
+                stol.onTable1 = 1;
             }
 
             if (PlayerPrefs.GetString("Pozicia2|" + i) == string.Empty)
             {
-                setTable.pozicia2 = null;
-                setTable.price2 = 0;
+                stol.pozicia2 = null;
+                stol.price2 = 0;
             }
 
             else
             {
                 string dva = PlayerPrefs.GetString("Pozicia2|" + i);
-                setTable.pozicia2 = FindItem(dva);
-                setTable.price2 = PlayerPrefs.GetInt("Cena2|" + i);
-                setTable.onTable2 = 1;
+                stol.pozicia2 = FindItem(dva);
+                stol.price2 = PlayerPrefs.GetInt("Cena2|" + i);
+                stol.onTable2 = 1;
             }
            
         }

@@ -82,15 +82,15 @@ public class SetPriceSlot : MonoBehaviour
     public void SetPrice()
     {
         // Writes to the table currently open in SetTable.AktStol; pozicia 1 or 2 picks the slot.
-        Interakcia setTable = SetTable.AktStol.GetComponent<Interakcia>();
+        Interakcia aktualnyStol = SetTable.AktStol.GetComponent<Interakcia>();
         if (pozicia == 1)
         {
-            setTable.price1 = setPrice;
+            aktualnyStol.price1 = setPrice;
         }
 
         else if (pozicia == 2)
         {
-            setTable.price2 = setPrice;
+            aktualnyStol.price2 = setPrice;
         }
         else
         {

@@ -266,8 +266,7 @@ public class Save : MonoBehaviour
 
             else
             {
-                string jedna = PlayerPrefs.GetString("Pozicia1|" + i);
-                stol.pozicia1 = FindItem(jedna);
+                stol.pozicia1 = FindItem(PlayerPrefs.GetString("Pozicia1|" + i));
                 stol.price1 = PlayerPrefs.GetInt("Cena1|" + i);
                 // The onTable flags are set only for filled positions; empty ones keep their
                 // current value.
@@ -282,8 +281,7 @@ public class Save : MonoBehaviour
 
             else
             {
-                string dva = PlayerPrefs.GetString("Pozicia2|" + i);
-                stol.pozicia2 = FindItem(dva);
+                stol.pozicia2 = FindItem(PlayerPrefs.GetString("Pozicia2|" + i));
                 stol.price2 = PlayerPrefs.GetInt("Cena2|" + i);
                 stol.onTable2 = 1;
             }

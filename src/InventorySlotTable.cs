@@ -58,8 +58,7 @@ public class InventorySlotTable : MonoBehaviour
             // The panel slot and the table's own data are both updated. This keeps the open panel
             // and the scene in step.
             slot1.AddTableItem(item, 0, 1);
-            GameObject TentoStol = SetTable.AktStol;
-            Interakcia interakciaScript = TentoStol.GetComponent<Interakcia>();
+            Interakcia interakciaScript = SetTable.AktStol.GetComponent<Interakcia>();
             interakciaScript.AddItemToTableInv1(item);
             // Removal comes last because the item reference is used by the calls above.
             Inventory.instance.Remove(item);
@@ -67,8 +66,7 @@ public class InventorySlotTable : MonoBehaviour
         else if (slot2.item == null)
         {
             slot2.AddTableItem(item, 0, 2);
-            GameObject TentoStol = SetTable.AktStol;
-            Interakcia interakciaScript = TentoStol.GetComponent<Interakcia>();
+            Interakcia interakciaScript = SetTable.AktStol.GetComponent<Interakcia>();
             interakciaScript.AddItemToTableInv2(item);
             Inventory.instance.Remove(item);
         }

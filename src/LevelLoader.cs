@@ -28,16 +28,16 @@ public class LevelLoader : MonoBehaviour {
 
     // Loadovanie levelov
 
-	public void LoadLevel(string SceneIndex)
+	public void LoadLevel(string sceneName)
     {
         
-      StartCoroutine(LoadAsynchronously(SceneIndex));
+      StartCoroutine(LoadAsynchronously(sceneName));
     }
 
     // Loadovanie asynchronne (Je nastavene v Scenach aby tam boli nahrate vsetky interaktivne prvky a mohlo sa hned prist k nim a hrat, neceka sa na nahratie scen v prave pouzivanej scene)
-    IEnumerator LoadAsynchronously (string sceneIndex)
+    IEnumerator LoadAsynchronously (string sceneName)
     {
-        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
         while(!operation.isDone)
         {
             // Async loading reports at most 0.9 before activation, so dividing by 0.9 maps

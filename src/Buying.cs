@@ -66,18 +66,18 @@ public class Buying : MonoBehaviour
         InvSlotsUI.text = "Inventory slots: " + Inventory.instance.items.Count + "/" + Inventory.instance.space;
     }
     // Napis v UI
-    private IEnumerator Cakaj(string UIryby)
+    private IEnumerator Cakaj(string napis)
     {
         // Red messages clear after one second; green ones clear after half a second.
-        RedText.text = UIryby;
+        RedText.text = napis;
         yield return new WaitForSeconds(1.0f);
         RedText.text = string.Empty;
         yield break;
     }
 
-    private IEnumerator CakajZ(string UIryby)
+    private IEnumerator CakajZ(string napis)
     {
-        GreenText.text = UIryby;
+        GreenText.text = napis;
         yield return new WaitForSeconds(.5f);
         GreenText.text = string.Empty;
         yield break;

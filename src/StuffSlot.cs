@@ -291,17 +291,17 @@ public class StuffSlot : MonoBehaviour
     }
 
     // Vypis do UI
-    private IEnumerator Cakaj(string UIryby)
+    private IEnumerator Cakaj(string napis)
     {
-        RedText.text = UIryby;
+        RedText.text = napis;
         yield return new WaitForSeconds(1.0f);
         RedText.text = string.Empty;
         yield break;
     }
 
-    private IEnumerator CakajZ(string UIryby)
+    private IEnumerator CakajZ(string napis)
     {
-        GreenText.text = UIryby;
+        GreenText.text = napis;
         yield return new WaitForSeconds(.5f);
         GreenText.text = string.Empty;
         yield break;
